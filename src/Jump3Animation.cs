@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class Jump3Animation : StateMachineBehaviour {
+
+	private float limit = 0.4f;
+
+	/// <summary>
+	/// This clears the Jump3 flag after 0.4 s spent in this state with it set. A partial countdown
+	/// carries over if the state exits early.
+	/// </summary>
+	override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) {
+		if (animator.GetBool ("Jump3")) {
+			if (limit > 0f) {
+				limit -= Time.deltaTime;
+			} else {
+				animator.SetBool ("Jump3", false);			
+				limit = 0.4f;
+			}
+		}
+	}
+
+}

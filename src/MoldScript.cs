@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class MoldScript : MonoBehaviour {
+
+	private Transform Player;
+
+	private float t = 0.5f;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		t -= Time.deltaTime;
+
+		// Every 0.5 s the y position snaps to the player's, keeping x and setting z to 0.
+		if (t <= 0) {
+
+			// The player is looked up once on the first tick, then cached.
+			if (Player == null) {
+				Player = GameObject.FindGameObjectWithTag ("Player").transform;
+			}
+
+			transform.position = new Vector3 (transform.position.x, Player.position.y, 0);
+
+			t = 0.5f;
+		}
+	}
+}
