@@ -1,0 +1,57 @@
+// Test helper: each test is a fresh start of the host (PlayerPrefs cleared), stepped through the engine stand-in's
+// frame loop; a test fails if any script threw along the way.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+    static readonly string folder = Directory.CreateTempSubdirectory("game-tests").FullName;
+
+    protected Play()
+    {
+        Directory.SetCurrentDirectory(folder);
+        File.Delete(PlayerPrefs.FileName);
+        Scenes.Start();
+    }
+
+    public void Dispose() => Assert.Empty(Engine.Errors);
+
+    protected static void Run(float seconds) => Engine.Run(seconds);
+    protected static GameObject Find(string path) => GameObject.Find(path);
+    protected static void Send(string path, string method, object arg = null) => Find(path).SendMessage(method, arg);
+    protected static GameObject Player => GameObject.FindGameObjectWithTag("Player");
+    protected static T Tagged<T>(string tag) => GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
+    protected static string Text(string path) => Find(path).GetComponent<UnityEngine.UI.Text>().text;
+
+    /// <summary>Logo, then Main with the round started and the controls up.</summary>
+    protected static void StartRound()
+    {
+        Run(2);
+        Send("UI", "StartButton");
+        Run(1);
+    }
+
+    /// <summary>From the start ground, a run up onto Rising_Tap.</summary>
+    protected static void JumpOntoRisingTap()
+    {
+        Engine.Hold(KeyCode.D, true);
+        Run(0.2f);
+        Send("GameController", "OnJump");
+        Run(0.4f);
+        Engine.Hold(KeyCode.D, false);
+        Run(1);
+    }
+
+    /// <summary>Walks right off the platforms until the fall ends the round and the end screen is up.</summary>
+    protected static void FallOff()
+    {
+        Engine.Hold(KeyCode.D, true);
+        Run(2);
+        Engine.Hold(KeyCode.D, false);
+        Run(1.5f);
+    }
+}
