@@ -23,9 +23,9 @@ public class WeekRankGet : MonoBehaviour {
 				// LastAxis 1 picks the rising board; any other value picks the falling one.
 				if(PlayerPrefs.GetInt("LastAxis") == 1)
 				{
-					GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().GetRisingRank();
+					Rank(GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().GetRisingRank() + "");
 				}else{
-					GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().GetFallingRank();
+					Rank(GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().GetFallingRank() + "");
 				}
 				
 			}

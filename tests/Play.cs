@@ -16,6 +16,7 @@ public abstract class Play : IDisposable
         Directory.SetCurrentDirectory(folder);
         File.Delete(PlayerPrefs.FileName);
         Scenes.Start();
+        UnityEngine.Random.InitState(1);
     }
 
     public void Dispose() => Assert.Empty(Engine.Errors);
@@ -46,12 +47,10 @@ public abstract class Play : IDisposable
         Run(1);
     }
 
-    /// <summary>Walks right off the platforms until the fall ends the round and the end screen is up.</summary>
+    /// <summary>Puts the player past the platforms' reach, where the fall ends the round and the end screen comes up.</summary>
     protected static void FallOff()
     {
-        Engine.Hold(KeyCode.D, true);
+        Player.transform.position = new Vector3(40, Player.transform.position.y, 0);
         Run(2);
-        Engine.Hold(KeyCode.D, false);
-        Run(1.5f);
     }
 }
