@@ -30,6 +30,7 @@ public static class Scenes
     {
         var camera = Make("Camera", null, 0, y, -5, tag: "MainCamera");
         camera.Add<Camera>();
+        camera.Add<AudioListener>();
         var background = Make("Background", camera, 0, 0, 10, ui: true);
         Make("Sky", background, ui: true).Add<Image>();
         var clouds = Make("PanelCloud", background, ui: true).Add<UIPackToonyCloudManager>().gameObject;
@@ -65,7 +66,7 @@ public static class Scenes
         var map = Make("Map", tag: "Map").Add<MapManager>().gameObject;
         Make("StartLand", map, 0, -0.25f).Box(2, 0.5f, 1).Add<StartLand>();
         Make("Rising_Tap", map, 2.25f, 0.15f).Box(2.5f, 0.3f, 1).Add<Renderer>();
-        Make("Falling_Tap", map, -2.75f, -0.65f).Box(2.5f, 0.3f, 1).Add<Renderer>();
+        Make("Falling_Tap", map, -2.75f, -1.15f).Box(2.5f, 0.3f, 1).Add<Renderer>();
         Make("Stage", null, 0, -0.25f).Box(2, 0.5f, 1);
         Make("Wind", tag: "Wind").Box(12, 20, 4, trigger: true).Add<Wind>();
         Make("Mold", tag: "Mold").Add<MoldScript>();

@@ -102,7 +102,7 @@ public class RoundTests : Play
         Run(1);
         Assert.Equal(-1, Tagged<GameManager>("Manager").Axis);
         Assert.Equal(-1, PlayerPrefs.GetInt("LastAxis"));
-        Assert.Equal("5m", Text("UI_Height"));
+        Assert.Equal("10m", Text("UI_Height"));
         Assert.True(Tagged<Wind>("Wind").transform.position.y > 20);
     }
 
