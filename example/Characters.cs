@@ -37,6 +37,7 @@ public static class Characters
     public static void Register()
     {
         jumpEff = Effect("JumpEff");
+        Engine.Prefab(Make("fire").Box(0.5f, 0.5f, 0.5f, trigger: true).Add<fire>(f => f.water = Water()).gameObject, "fire");
         var coin = Prefabs.Coin;
         Character("C_Ninja", "Ninja", c => c.Add<Ninja>());
         Character("C_NinjaT", "NinjaT", c => c.Add<Ninja>());
@@ -97,7 +98,15 @@ public static class Characters
             c.Add<Teacher>(t => { t.research = Engine.Prefab(research); t.Aura = Weather("Aura"); t.Virus = Weather("Virus"); });
             c.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
         });
-        Character("C_SoccerBall", "SoccerBall", c => Make("SoccerBall", c, 0, 0.5f).Add<SoccerBall>());
+        Character("C_SoccerBall", "SoccerBall", c =>
+        {
+            // A ball's pivot is its centre, 0.2 above the ground it rests on.
+            var ball = c.GetComponent<BoxCollider>();
+            ball.center = Vector3.zero;
+            ball.size = Vector3.one * 1.14f;
+            c.transform.Find("Land").localPosition = new Vector3(0, -0.57f, 0);
+            Make("SoccerBall", c).Add<SoccerBall>();
+        });
         Character("C_PaperMan", "PaperMan");
         Character("C_HeavyKnight", "HeavyKnight", c =>
         {

@@ -28,6 +28,27 @@ public abstract class Play : IDisposable
     protected static T Tagged<T>(string tag) => GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
     protected static string Text(string path) => Find(path).GetComponent<UnityEngine.UI.Text>().text;
 
+    /// <summary>Logo with the given character saved as the player, then Main with the round started.</summary>
+    protected static void StartAs(string character)
+    {
+        Run(0.1f);
+        PlayerPrefs.SetString("Player", character);
+        Run(0.5f);
+        StartRound();
+    }
+
+    protected static GameObject Place(string resource, Vector3 at) => (GameObject)UnityEngine.Object.Instantiate(Resources.Load(resource), at, Quaternion.identity);
+
+    /// <summary>A jet from the Manager's prefab, sent back along the player's height so its return leg meets them.</summary>
+    protected static Jet JetAtPlayer()
+    {
+        var jet = ((GameObject)UnityEngine.Object.Instantiate(Tagged<GameManager>("Manager").Jet)).GetComponent<Jet>();
+        Run(0.02f);
+        jet.y = jet.yy = Player.transform.position.y + 0.25f;
+        jet.transform.position = new Vector3(jet.Right ? -30 : 30, jet.y, 1);
+        return jet;
+    }
+
     /// <summary>Logo, then Main with the round started and the controls up.</summary>
     protected static void StartRound()
     {
