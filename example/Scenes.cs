@@ -154,11 +154,13 @@ public static class Scenes
         Controller();
         var wall = Make("UI_Wall", tag: "UI_Wall", ui: true);
         Label("Hint", wall, tag: "T_Text").Add<Lang>(l => { l.Text = "Welcome to the tutorial"; l.Text_Kor = "튜토리얼에 오신 것을 환영합니다"; });
-        Make("Tutorial", null, -12, 1).Box(1, 1, 1, trigger: true).Add<Tutorial>();
-        Make("Ground", null, 4, -0.5f).Box(30, 1, 2);
-        foreach (var (x, y, w) in new[] { (0.4f, 0.25f, 0.6f), (1.2f, 0.75f, 0.6f), (2f, 1.3f, 0.6f), (3.4f, 3f, 0.6f), (5f, 2.4f, 1f) })
-            Make("Step", null, x, y - 0.1f).Box(w, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap_Static>();
-        Make("Wall", null, 3.3f, 2f).Box(0.4f, 4, 1);
-        Make("Slider", null, 12, 0.1f).Box(1.5f, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap_Slide_Tutorial>();
+        Make("Tutorial", null, -12, 1).Box(1.2f, 1, 2, trigger: true).Add<Tutorial>();
+        Make("Ground", null, 5.5f, -0.5f).Box(33, 1, 2);
+        // Steps up to the hints above the ground, each a jump higher than the last (x from, x to, top).
+        foreach (var (from, to, top) in new[] { (-0.2f, 0.4f, 0.6f), (0.4f, 1f, 1.3f), (1f, 1.6f, 2f), (1.6f, 2.2f, 2.7f),
+            (2.2f, 2.8f, 3.4f), (2.8f, 3.4f, 4.1f), (19f, 19.6f, 0.5f), (19.6f, 20.2f, 1f), (20.2f, 20.8f, 1.5f), (20.8f, 21.4f, 2f), (10f, 20.2f, 2.5f) })
+            Make("Step", null, (from + to) / 2, top - 0.1f).Box(to - from, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap_Static>();
+        Make("Block", null, 5, 2.4f, tag: "Tap").Box(1.2f, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap>();
+        Make("Slider", null, 12, 1.1f).Box(1.5f, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap_Slide_Tutorial>();
     }
 }
