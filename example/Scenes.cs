@@ -23,6 +23,7 @@ public static class Scenes
         Make("Logo").Add<Logo>();
         Make("SoundManager", tag: "SoundManager").Add<AudioSource>().gameObject.Add<SoundManager>();
         Make("GooglePlay", tag: "GooglePlay").Add<GooglePlay>();
+        Make("SoundVolume").Add<AudioSource>().gameObject.Add<SoundManager>().gameObject.Add<SoundVolumeSet>();
     }
 
     /// <summary>A camera tagged MainCamera with the sky and clouds that the themes tint.</summary>

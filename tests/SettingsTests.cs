@@ -13,6 +13,7 @@ public class SettingsTests : Play
         Assert.Equal(0.7f, Find("Music").GetComponent<Slider>().value);
         Assert.Equal(0.9f, Find("Sound").GetComponent<Slider>().value);
         Assert.Equal(0.5f, Find("Size").GetComponent<Slider>().value);
+        Assert.Equal(0.9f, Find("SoundVolume").GetComponent<AudioSource>().volume);
         Send("Music", "SetMusicVolume", 0.4f);
         Send("Sound", "SetSoundVolume", 0.3f);
         Assert.Equal(0.4f, PlayerPrefs.GetFloat("Music"));
