@@ -1,7 +1,6 @@
 // The host's prefabs: platforms, coin, jet, popups, the gift box, and every character with what its script holds
 // or spawns. Art is blank: colliders, sounds and texts are all there is.
 using UnityEngine;
-using UnityEngine.UI;
 using static Build;
 
 public static class Prefabs

@@ -80,7 +80,6 @@ namespace UnityEngine
                 }
                 foreach (var b in Behaviours().Where(b => !b.started && b.isActiveAndEnabled))
                 {
-                    if (!b.isActiveAndEnabled) continue;
                     b.started = again = true;
                     b.Invoke("Start");
                 }

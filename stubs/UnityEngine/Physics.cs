@@ -83,7 +83,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public Collider collider { get; internal set; }
     }
 
     internal static class Physics
@@ -172,8 +171,8 @@ namespace UnityEngine
         static void Tell(Collider a, Collider b, string message)
         {
             bool collision = message.StartsWith("OnCollision");
-            Send(a, message, collision ? new Collision { gameObject = b.gameObject, collider = b } : b);
-            Send(b, message, collision ? new Collision { gameObject = a.gameObject, collider = a } : a);
+            Send(a, message, collision ? new Collision { gameObject = b.gameObject } : b);
+            Send(b, message, collision ? new Collision { gameObject = a.gameObject } : a);
         }
 
         static void Send(Collider to, string message, object other)
