@@ -24,9 +24,12 @@ public class HazardTests : Play
     }
 
     [Fact]
-    public void JetKicksThePlayerAlongItsReturn()
+    public void JetLeavesATrailAndKicksThePlayerAlongItsReturn()
     {
         StartRound();
+        Object.Instantiate(Tagged<GameManager>("Manager").Jet);
+        Run(2.5f);
+        Assert.NotEmpty(Object.FindObjectsOfType(typeof(JetCloudElement)));
         var jet = JetAtPlayer();
         float kick = 0;
         for (int i = 0; i < 400 && Mathf.Abs(kick) < 20; i++)

@@ -136,6 +136,7 @@ public class RoundTests : Play
         Run(6);
         Assert.True(manager.TapLineCount >= 38);
         Assert.All(map.Cast<Transform>(), t => Assert.True(t.position.y > 22));
+        Assert.Contains(map.Cast<Transform>(), t => t.name == "Tap_Slide(Clone)" || t.name == "Jet(Clone)");
         Assert.Contains(Find("UI_HeightLine").transform.Cast<Transform>(), t => t.GetComponent<Text>()?.text.Contains("300m") == true);
     }
 
