@@ -59,10 +59,10 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Behaviours() =>
             objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());
 
-        static void Send(string message, bool started = true)
+        static void Send(string message)
         {
             foreach (var b in Behaviours())
-                if (b.isActiveAndEnabled && b.started == started) b.Invoke(message);
+                if (b.isActiveAndEnabled && b.started) b.Invoke(message);
         }
 
         /// <summary>One frame: pending Awakes and Starts, FixedUpdate, physics, Update, state behaviours,
