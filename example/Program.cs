@@ -32,6 +32,8 @@ public static class Program
             case "send" when words.Length >= 3:
                 var target = GameObject.Find(words[1]);
                 if (target == null) Console.Error.WriteLine("no active object at " + words[1]);
+                else if (target.GetComponent<Button>() != null && !target.GetComponent<Button>().enabled)
+                    Console.Error.WriteLine("the button at " + words[1] + " is off");
                 else target.SendMessage(words[2], words.Length < 4 ? null
                     : float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : words[3]);
                 break;

@@ -114,4 +114,13 @@ public class EndScreenTests : Play
         Assert.Equal("x66", Text("UI_Popup/DOWN/x100"));
         Assert.Null(Find("UI_Popup/UP/Gold"));
     }
+
+    [Fact]
+    public void HostTapOnAGreyedButtonIsRefused()
+    {
+        System.IO.File.WriteAllText(PlayerPrefs.FileName, "First\ti\t2\nPlayer\ts\tC_Ninja\nBest_UP\ti\t3700\nGold\ti\t50\n");
+        var (_, errors) = Host("wait 1\nsend UI_Popup/UP OnClick\nwait 0.1\nsend UI_Popup/UP OnClick\nwait 0.1\n");
+        Assert.Equal("the button at UI_Popup/UP is off", errors.Trim());
+        Assert.Equal(25, PlayerPrefs.GetInt("Gold"));
+    }
 }

@@ -21,6 +21,19 @@ public abstract class Play : IDisposable
 
     public void Dispose() => Assert.Empty(Engine.Errors);
 
+    /// <summary>The host program fed these typed commands: what it prints, and what it reports on standard error.</summary>
+    protected static (string output, string errors) Host(string commands)
+    {
+        var (output, errors) = (new StringWriter(), new StringWriter());
+        var (oldIn, oldOut, oldError) = (Console.In, Console.Out, Console.Error);
+        Console.SetIn(new StringReader(commands));
+        Console.SetOut(output);
+        Console.SetError(errors);
+        try { Program.Main(); }
+        finally { Console.SetIn(oldIn); Console.SetOut(oldOut); Console.SetError(oldError); }
+        return (output.ToString(), errors.ToString());
+    }
+
     protected static void Run(float seconds) => Engine.Run(seconds);
     protected static GameObject Find(string path) => GameObject.Find(path);
     protected static void Send(string path, string method, object arg = null) => Find(path).SendMessage(method, arg);

@@ -10,13 +10,7 @@ public class TutorialTests : Play
     {
         string dir = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(dir, "example", "tutorial.txt"))) dir = Path.GetDirectoryName(dir);
-        var output = new StringWriter();
-        var (oldIn, oldOut) = (Console.In, Console.Out);
-        Console.SetIn(new StringReader("lang " + language + "\n" + File.ReadAllText(Path.Combine(dir, "example", "tutorial.txt"))));
-        Console.SetOut(output);
-        try { Program.Main(); }
-        finally { Console.SetIn(oldIn); Console.SetOut(oldOut); }
-        return output.ToString();
+        return Host("lang " + language + "\n" + File.ReadAllText(Path.Combine(dir, "example", "tutorial.txt"))).output;
     }
 
     static string[] Hints(string output) => output.Split('\n').Where(l => l.StartsWith("text UI_Wall/")).Select(l => l.Split(": ", 2)[1]).ToArray();
