@@ -1,5 +1,5 @@
 // The host: does the engine's part for the scripts in src/. Starts at Logo, then reads one command a line:
-// wait SECONDS | hold KEY | release KEY | send PATH METHOD [ARG] | lang LANGUAGE | show
+// wait SECONDS | hold KEY | release KEY | send PATH METHOD [ARG] | place RESOURCE X Y | lang LANGUAGE | show
 using System;
 using System.Globalization;
 using System.Linq;
@@ -36,6 +36,12 @@ public static class Program
                     Console.Error.WriteLine("the button at " + words[1] + " is off");
                 else target.SendMessage(words[2], words.Length < 4 ? null
                     : float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : words[3]);
+                break;
+            case "place" when words.Length == 4 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
+                && float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out var y):
+                var prefab = Resources.Load(words[1]);
+                if (prefab == null) Console.Error.WriteLine("no prefab in Resources named " + words[1]);
+                else UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
                 break;
             case "lang" when words.Length == 2 && Enum.TryParse<SystemLanguage>(words[1], true, out var language):
                 Application.systemLanguage = language;

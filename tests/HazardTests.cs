@@ -70,6 +70,14 @@ public class HazardTests : Play
     }
 
     [Fact]
+    public void HostPlacesAResourcesPrefabAndNamesAnUnknownOne()
+    {
+        var (_, errors) = Host("wait 1\nplace fire 0 0.2\nplace nothing 0 0\nwait 0.1\n");
+        Assert.Equal("no prefab in Resources named nothing", errors.Trim());
+        Assert.NotNull(GameObject.Find("Water(Clone)"));
+    }
+
+    [Fact]
     public void FireLeavesWaterThatLiftsThePlayer()
     {
         StartRound();
