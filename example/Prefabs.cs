@@ -7,9 +7,13 @@ public static class Prefabs
 {
     public static GameObject Tap, TapMove, TapStatic, TapSlide, TapRandom, Coin, Linetext, Jet, GiftBox, ShopEff, Reward, RewardAd;
 
+    // A platform's box is 0.8 high: at the largest scale GameManager makes (1.95, 1.95/2.3, 0.35) its top stays below
+    // the coin it puts half a unit above the platform's centre.
+    const float Height = 0.8f;
+
     static GameObject Platform(string name, string tag, bool keepBody)
     {
-        var go = Make(name, tag: tag).Box(1, 1, 1).Add<Renderer>().gameObject;
+        var go = Make(name, tag: tag).Box(1, Height, 1).Add<Renderer>().gameObject;
         go.GetComponent<BoxCollider>().isTrigger = true;
         go.Add<Rigidbody>(r => { r.useGravity = false; r.isKinematic = !keepBody; r.freezeRotation = true; });
         go.Add<TapColliderChecker>(c => c.rigidDel = keepBody);
@@ -40,7 +44,7 @@ public static class Prefabs
         Tap = Engine.Prefab(Platform("Tap", "Tap", false).Add<Tap>().gameObject);
         TapMove = Engine.Prefab(Platform("Tap_Move", "Tap_Move", true).Add<Tap_Move>().gameObject, "Tap_Move");
         TapStatic = Engine.Prefab(Platform("Tap_Static", "Tap_Static", false).Add<Tap_Static>().gameObject, "Tap_Static");
-        TapSlide = Engine.Prefab(Make("Tap_Slide", tag: "Tap_Slide").Box(1, 1, 1).Add<Renderer>().gameObject.Add<Tap_Slide>().gameObject);
+        TapSlide = Engine.Prefab(Make("Tap_Slide", tag: "Tap_Slide").Box(1, Height, 1).Add<Renderer>().gameObject.Add<Tap_Slide>().gameObject);
         TapRandom = Platform("Tap_Random", "Tap_Random", true);
         TapRandom.Add<AudioSource>();
         TapRandom.Add<Tap_Random>(r =>

@@ -68,6 +68,18 @@ public class PlatformTests : Play
     }
 
     [Fact]
+    public void ALargestPlatformKeepsItsCoinHalfAUnitAbove()
+    {
+        Run(1.5f);
+        var manager = Tagged<GameManager>("Manager");
+        var tap = Place(manager.Tap_Static, -8, 3);
+        tap.transform.localScale = new Vector3(1.95f, 1.95f / 2.3f, 0.35f);
+        Place(manager.Coin, -8, 3.5f);
+        Run(0.3f);
+        Assert.True(tap);
+    }
+
+    [Fact]
     public void CoinPaysOneGoldOnceThenRisesAndGoes()
     {
         Run(1.5f);
