@@ -138,8 +138,9 @@ public static class Scenes
         Make("Floor", null, 0, -0.25f).Box(100, 0.5f, 2);
         Make("Row").Add<AudioSource>().gameObject.Add<CharPick>(c => { c.move = Clip("Move"); c.select = Clip("Select"); });
         Make("PickSelect", null, 0, 0.5f).Box(0.2f, 1, 2, trigger: true).Add<PickSelect>();
-        Make("PickWallLeft", null, -2.75f, 0.5f).Box(0.5f, 2, 2, trigger: true).Add<PickWall>();
-        Make("PickWallRight", null, 2.75f, 0.5f).Box(0.5f, 2, 2, trigger: true).Add<PickWall>();
+        // The walls take a character resting two slots off, and let one that PickMove loads there at y 1 slide in above them.
+        Make("PickWallLeft", null, -2.25f, 0.25f).Box(0.5f, 0.5f, 2, trigger: true).Add<PickWall>();
+        Make("PickWallRight", null, 2.25f, 0.25f).Box(0.5f, 0.5f, 2, trigger: true).Add<PickWall>();
         Label("Pick_Name", tag: "Pick_Name");
         Label("CharCount").Add<CharCount>();
         Make("back", ui: true).Add<backbutton>();

@@ -36,6 +36,7 @@ public class CharacterSelectTests : Play
         Send("Row", "Right");
         Run(0.5f);
         Assert.Equal("C_Robot", PlayerPrefs.GetString("Player"));
+        Assert.Equal(Row.Distinct(), Row);
 
         Send("Row", "Select");
         Run(0.4f);
