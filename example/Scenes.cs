@@ -162,7 +162,8 @@ public static class Scenes
         foreach (var (from, to, top) in new[] { (-0.2f, 0.4f, 0.6f), (0.4f, 1f, 1.3f), (1f, 1.6f, 2f), (1.6f, 2.2f, 2.7f),
             (2.2f, 2.8f, 3.4f), (2.8f, 3.4f, 4.1f), (19f, 19.6f, 0.5f), (19.6f, 20.2f, 1f), (20.2f, 20.8f, 1.5f), (20.8f, 21.4f, 2f), (10f, 20.2f, 2.5f) })
             Make("Step", null, (from + to) / 2, top - 0.1f).Box(to - from, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap_Static>();
-        Make("Block", null, 5, 2.4f, tag: "Tap").Box(1.2f, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap>();
+        // The block reaches back under the top step's edge (x 3.4 to 5.6), so walking off that step lands on it.
+        Make("Block", null, 4.5f, 2.4f, tag: "Tap").Box(2.2f, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap>();
         Make("Slider", null, 12, 1.1f).Box(1.5f, 0.2f, 1).Add<Renderer>().gameObject.Add<Tap_Slide_Tutorial>();
     }
 }
