@@ -35,6 +35,14 @@ public abstract class Play : IDisposable
     }
 
     protected static void Run(float seconds) => Engine.Run(seconds);
+
+    /// <summary>Holds a key down for the given time, then lets it go.</summary>
+    protected static void HoldFor(KeyCode key, float seconds)
+    {
+        Engine.Hold(key, true);
+        Run(seconds);
+        Engine.Hold(key, false);
+    }
     protected static GameObject Find(string path) => GameObject.Find(path);
     protected static void Send(string path, string method, object arg = null) => Find(path).SendMessage(method, arg);
     protected static GameObject Player => GameObject.FindGameObjectWithTag("Player");

@@ -12,9 +12,7 @@ public class RoundTests : Play
     public void KeysAndPadPushAndTurnAndJumpButtonJumpsTwice()
     {
         StartRound();
-        Engine.Hold(KeyCode.A, true);
-        Run(0.3f);
-        Engine.Hold(KeyCode.A, false);
+        HoldFor(KeyCode.A, 0.3f);
         Assert.True(Velocity.x < -1);
         Assert.True(Player.transform.forward.x < -0.5f);
         Run(1);
@@ -84,9 +82,7 @@ public class RoundTests : Play
         Assert.True(wind.transform.position.y < Player.transform.position.y - 20);
         Assert.Equal(Player.transform.position.x, Camera.main.transform.position.x, 1);
 
-        Engine.Hold(KeyCode.A, true);
-        Run(0.8f);
-        Engine.Hold(KeyCode.A, false);
+        HoldFor(KeyCode.A, 0.8f);
         Run(1);
         Assert.True(Player.transform.position.y < 0.05f);
         Assert.Equal("3m", Text("UI_Height"));
@@ -96,9 +92,7 @@ public class RoundTests : Play
     public void FirstLandingBelowStartsFallingRun()
     {
         StartRound();
-        Engine.Hold(KeyCode.A, true);
-        Run(0.6f);
-        Engine.Hold(KeyCode.A, false);
+        HoldFor(KeyCode.A, 0.6f);
         Run(1);
         Assert.Equal(-1, Tagged<GameManager>("Manager").Axis);
         Assert.Equal(-1, PlayerPrefs.GetInt("LastAxis"));

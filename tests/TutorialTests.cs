@@ -36,9 +36,7 @@ public class TutorialTests : Play
         Send("UI_Popup/Tutorial(Clone)/Tuto", "OnClick_Tuto");
         Run(0.1f);
         Player.transform.position = new Vector3(3.3f, 4.1f, 0);
-        Engine.Hold(KeyCode.D, true);
-        Run(0.15f);
-        Engine.Hold(KeyCode.D, false);
+        HoldFor(KeyCode.D, 0.15f);
         Run(1.5f);
         Assert.Equal(2.5f, Player.transform.position.y, 2);
         Run(3);
