@@ -36,13 +36,12 @@ public class CharPick : MonoBehaviour {
 
 		string current = PlayerPrefs.GetString("Player");
 
-		// The last split element is left out of the range, e.g. "A:B:C:" gives four parts and
-		// count 3.
+		// Count is the last entry's index, e.g. "A:B:C" gives three parts and count 2.
 		count = s.Length-1;
 
 		int cnt = 0;
-		// If the current player is not found, cnt ends at count and the picker starts past the
-		// last listed entry.
+		// The last entry is not compared: if no earlier one is the current player, cnt ends at
+		// count and the picker starts at the last listed entry.
 		for (int i=0; i<count; i++) {
 			if (s[i] == current) {
 				break;
