@@ -42,7 +42,7 @@ public static class Scenes
     static GameObject SoundEffecter() => Make("SoundEffecter", tag: "SoundEffecter").Add<AudioSource>().gameObject.Add<SoundEffecter>(s =>
     {
         s.m_ButtonBack = Clip("Back"); s.m_ButtonClick = Clip("Click"); s.m_ButtonNo = Clip("No"); s.m_ButtonPick = Clip("Pick");
-        s.m_ButtonYes = Clip("Yes"); s.GetCoin = Clip("GetCoin"); s.GameEnd = Clip("GameEnd");
+        s.m_ButtonYes = Clip("Yes"); s.GetCoin = Clip("GetCoin"); s.GameEnd = Clip("GameEnd"); s.m_MaxAudioSource = 16;
     }).gameObject;
 
     static GameObject Controller()

@@ -27,7 +27,7 @@ public class BouncyBall : MonoBehaviour {
 			// Vertical speed is zeroed before the push so every bounce reaches the same height
 			// however fast it fell.
 			rb.velocity = new Vector3(rb.velocity.x, 0, 0);
-			GetComponent<Rigidbody>().AddForce(new Vector3(rb.velocity.x+transform.GetComponent<PlayerManager>().JumpAccel1*transform.forward.x, transform.GetComponent<PlayerManager>().Jump1, 0),ForceMode.VelocityChange);
+			GetComponent<Rigidbody>().AddForce(new Vector3(rb.velocity.x/2+transform.GetComponent<PlayerManager>().JumpAccel1*transform.forward.x, transform.GetComponent<PlayerManager>().Jump1, 0),ForceMode.VelocityChange);
 		}
 	}
 }

@@ -31,7 +31,7 @@ public class FollowPlayer : MonoBehaviour {
 			}else{
 				transform.position = new Vector3 (Target.position.x, Mathf.Lerp(transform.position.y, Target.position.y-1.4f, 2*Time.fixedDeltaTime), -5);
 			}
-		}else{
+		}else if(GameObject.FindGameObjectWithTag ("Player") != null){
 			// The player may not exist yet, so the lookup repeats each physics step until it is
 			// found.
 			Target = GameObject.FindGameObjectWithTag ("Player").transform;

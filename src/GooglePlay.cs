@@ -55,13 +55,16 @@ public class GooglePlay : MonoBehaviour
 			logintime -= Time.deltaTime;
 			
 			// Shows the leaderboards one second after a connect request, without checking that it
-			// succeeded.
+			// succeeded; the login is remembered only once connected.
 			if(logintime <=0f)
 			{
 				login = false;
 				logintime = 1;
 				SA_Singleton<UM_GameServiceManager>.instance.ShowLeaderBoardsUI();
-				PlayerPrefs.SetInt("GoogleLogin",1);
+				if(SA_Singleton<UM_GameServiceManager>.instance.ConnectionSate == UM_ConnectionState.CONNECTED)
+				{
+					PlayerPrefs.SetInt("GoogleLogin",1);
+				}
 			}
 		}
 
@@ -86,7 +89,10 @@ public class GooglePlay : MonoBehaviour
 					SA_Singleton<UM_GameServiceManager>.instance.ShowLeaderBoardUI(fallingID);
 				}
 
-				PlayerPrefs.SetInt("GoogleLogin",1);
+				if(SA_Singleton<UM_GameServiceManager>.instance.ConnectionSate == UM_ConnectionState.CONNECTED)
+				{
+					PlayerPrefs.SetInt("GoogleLogin",1);
+				}
 			}
 
 		}

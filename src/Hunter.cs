@@ -35,7 +35,7 @@ public class Hunter : MonoBehaviour {
 		// child is not a platform or is too far back.
 		if (PM.TapLineCount >= count) {
 			
-			int num = Random.Range (0, MAP.childCount-1);
+			int num = Random.Range (0, MAP.childCount);
 
 			Transform child = MAP.GetChild (num);
 

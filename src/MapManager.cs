@@ -24,8 +24,9 @@ public class MapManager : MonoBehaviour {
 			Player = GameObject.FindGameObjectWithTag ("Player");
 		}
 
-		// One child is checked per physics step, cycling back to 0 past the end.
-		if (this.transform.childCount > count) {
+		// One child is checked per physics step, cycling back to 0 past the end; none while no
+		// player exists.
+		if (Player != null && this.transform.childCount > count) {
 
 			// Children more than 7 units behind the player are removed. Any Axis other than 1 or
 			// -1 removes nothing.

@@ -18,12 +18,15 @@ public class MoldScript : MonoBehaviour {
 		// Every 0.5 s the y position snaps to the player's, keeping x and setting z to 0.
 		if (t <= 0) {
 
-			// The player is looked up once on the first tick, then cached.
-			if (Player == null) {
+			// The player is looked up on the first tick, then cached; while none exists the
+			// position stays.
+			if (Player == null && GameObject.FindGameObjectWithTag ("Player") != null) {
 				Player = GameObject.FindGameObjectWithTag ("Player").transform;
 			}
 
-			transform.position = new Vector3 (transform.position.x, Player.position.y, 0);
+			if (Player != null) {
+				transform.position = new Vector3 (transform.position.x, Player.position.y, 0);
+			}
 
 			t = 0.5f;
 		}

@@ -92,7 +92,7 @@ public class SoundEffecter : MonoBehaviour {
             }
 
             // Check
-            if (t_bPlay == false && t_sources.Length < 16)
+            if (t_bPlay == false && t_sources.Length < m_MaxAudioSource)
             {
                 // 음을 울린다
                 AudioSource t_source = t_cLi.gameObject.AddComponent<AudioSource>();

@@ -16,8 +16,8 @@ public class SoundManager : MonoBehaviour {
         DontDestroyOnLoad(this);
         // Re-applying the saved levels also writes them back. Music volume goes on this source,
         // while sound volume is only stored for other scripts to read.
-        SoundVolume(PlayerPrefs.GetFloat("Sound"));
-        MusicVolume(PlayerPrefs.GetFloat("Music"));
+        SoundVolume(PlayerPrefs.GetFloat("Sound", m_SoundVolume));
+        MusicVolume(PlayerPrefs.GetFloat("Music", m_MusicVolume));
     }
 
     void Update()

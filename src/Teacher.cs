@@ -59,8 +59,8 @@ public class Teacher : MonoBehaviour {
 			if(time <= 0f){
 				mpotion = false;
 				GetComponent<PlayerManager>().AirAccel = 4f;
-				GetComponent<PlayerManager>().Jump1 = 3f;
-				GetComponent<PlayerManager>().Jump2 = 2.5f;
+				GetComponent<PlayerManager>().Jump1 = 2.9f;
+				GetComponent<PlayerManager>().Jump2 = 2.3f;
 				GetComponent<PlayerAudio>().SoundSub3();
 			}
 

@@ -71,7 +71,7 @@ public class Wind : MonoBehaviour {
 								}
 
 								// Alternates Move_Time seconds of vertical drift with
-								// MoveDelay_Time seconds of rest.
+								// m_MoveDelay_Time seconds of rest.
 								if (MoveTime > 0) {
 										transform.position = new Vector3 (transform.position.x, transform.position.y + Time.deltaTime * m_MoveSpeed * PlayerYCheck (Axis), transform.position.z);	
 										MoveTime -= Time.deltaTime;
@@ -80,7 +80,7 @@ public class Wind : MonoBehaviour {
 												MoveDelayTime -= Time.deltaTime;	
 										} else {
 												MoveTime = Move_Time;
-												MoveDelayTime = MoveDelay_Time;
+												MoveDelayTime = m_MoveDelay_Time;
 										}
 								}
 		

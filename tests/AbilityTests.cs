@@ -48,9 +48,15 @@ public class AbilityTests : Play
         int bounces = 0;
         for (int i = 0; i < 100; i++)
         {
-            float before = Body.velocity.y;
+            Vector3 before = Body.velocity;
             Run(0.02f);
-            if (before <= 0 && Body.velocity.y > 2) bounces++;
+            if (before.y <= 0 && Body.velocity.y > 2)
+            {
+                bounces++;
+                // A bounce adds half the sideways speed, as a jump does, so rolling on does not run away.
+                Assert.InRange(Body.velocity.x, 0, before.x * 1.5f + 0.01f);
+                Body.velocity = new Vector3(1, Body.velocity.y, 0);
+            }
         }
         Assert.True(bounces >= 2);
     }

@@ -24,6 +24,20 @@ public class HazardTests : Play
     }
 
     [Fact]
+    public void WindRestsLessTheHigherThePlayer()
+    {
+        StartRound();
+        JumpOntoRisingTap();
+        Body.isKinematic = true;
+        Player.transform.position = new Vector3(0, 50, 0);
+        Run(5);
+        var wind = Tagged<Wind>("Wind");
+        wind.MoveTime = wind.MoveDelayTime = 0;
+        Run(0.02f);
+        Assert.Equal(4, wind.MoveDelayTime, 2);
+    }
+
+    [Fact]
     public void JetLeavesATrailAndKicksThePlayerAlongItsReturn()
     {
         StartRound();

@@ -135,6 +135,15 @@ public class RoundTests : Play
     }
 
     [Fact]
+    public void CameraMapAndMoldWaitWithoutErrorsWhileNoPlayerExists()
+    {
+        StartRound();
+        JumpOntoRisingTap();
+        Object.Destroy(Player);
+        Run(1);
+    }
+
+    [Fact]
     public void FallEndsRoundWithEndScreenBestAndWeeklyRank()
     {
         Run(1);

@@ -169,7 +169,7 @@ namespace UnityEngine
             p.Key + "\t" + (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
 
         public static int GetInt(string key) => Values.TryGetValue(key, out var v) && v is int i ? i : 0;
-        public static float GetFloat(string key) => Values.TryGetValue(key, out var v) && v is float f ? f : 0;
+        public static float GetFloat(string key, float defaultValue = 0) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key) => Values.TryGetValue(key, out var v) && v is string s ? s : "";
         public static void SetInt(string key, int value) => Values[key] = value;
         public static void SetFloat(string key, float value) => Values[key] = value;
