@@ -23,22 +23,22 @@ public class GooglePlay : MonoBehaviour
 
 		GoogleMobileAd.Init ();
 		GoogleMobileAd.AddTestDevice("YOUR_TEST_DEVICE_ID");
-		GoogleMobileAd.addEventListener( "on_interstitial_ad_loaded", OnInterstisialsLoaded);
-		GoogleMobileAd.addEventListener( "on_interstitial_ad_opened", OnInterstisialsOpen);
+		GoogleMobileAd.addEventListener( "on_interstitial_ad_loaded", OnInterstitialLoaded);
+		GoogleMobileAd.addEventListener( "on_interstitial_ad_opened", OnInterstitialOpen);
 	}
 	private string risingID = "Rising";
 	private string fallingID = "Falling";
 	
-	private bool IsInterstisialsAdReady = false;
-	private void OnInterstisialsLoaded() {
-		IsInterstisialsAdReady = true;
+	private bool IsInterstitialAdReady = false;
+	private void OnInterstitialLoaded() {
+		IsInterstitialAdReady = true;
 	}
 
 	/// <summary>
 	/// Opening an interstitial resets the saved ad counter.
 	/// </summary>
-	private void OnInterstisialsOpen() {
-		IsInterstisialsAdReady = false;
+	private void OnInterstitialOpen() {
+		IsInterstitialAdReady = false;
 		
 		PlayerPrefs.SetInt ("ADCount", 0);
 	}
@@ -82,10 +82,10 @@ public class GooglePlay : MonoBehaviour
 				{
 					// The score is submitted only if the connection finished within the one second
 					// wait.
-					SetRisingScroe((int)Camera.main.GetComponent<FollowPlayer>().Height);
+					SetRisingScore((int)Camera.main.GetComponent<FollowPlayer>().Height);
 					SA_Singleton<UM_GameServiceManager>.instance.ShowLeaderBoardUI(risingID);
 				}else{
-					SetFallingScroe((int)Camera.main.GetComponent<FollowPlayer>().Height);
+					SetFallingScore((int)Camera.main.GetComponent<FollowPlayer>().Height);
 					SA_Singleton<UM_GameServiceManager>.instance.ShowLeaderBoardUI(fallingID);
 				}
 
@@ -110,7 +110,7 @@ public class GooglePlay : MonoBehaviour
 	}
 
 
-	public void SetRisingScroe(int score)
+	public void SetRisingScore(int score)
 	{
 		if(SA_Singleton<UM_GameServiceManager>.instance.ConnectionSate == UM_ConnectionState.CONNECTED)
 		{
@@ -118,7 +118,7 @@ public class GooglePlay : MonoBehaviour
 		}
 	}
 
-	public void SetFallingScroe(int score)
+	public void SetFallingScore(int score)
 	{
 		if(SA_Singleton<UM_GameServiceManager>.instance.ConnectionSate == UM_ConnectionState.CONNECTED)
 		{

@@ -120,14 +120,14 @@ public class PlayerManager : MonoBehaviour {
 				End = true;
 				Camera.main.transform.GetComponent<FollowPlayer>().Height = Mathf.Abs(Height);
 				if(GM.Axis == 1){
-					GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().SetRisingScroe((int)Height);
+					GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().SetRisingScore((int)Height);
 					// Best_UP is saved only when beaten; Height is rounded, so the int cast loses
 					// nothing.
 					if(PlayerPrefs.GetInt("Best_UP") < Height){
 						PlayerPrefs.SetInt("Best_UP", (int)Height);
 					}
 				} else if(GM.Axis == -1){
-					GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().SetFallingScroe((int)Mathf.Abs(Height));
+					GameObject.FindGameObjectWithTag("GooglePlay").GetComponent<GooglePlay>().SetFallingScore((int)Mathf.Abs(Height));
 					// Best_DOWN is stored as a negative number, so both sides are compared by
 					// magnitude. A fall to -120 beats a best of -80.
 					if(Mathf.Abs(PlayerPrefs.GetInt("Best_DOWN")) < Mathf.Abs(Height)){
