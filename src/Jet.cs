@@ -6,7 +6,7 @@ public class Jet : MonoBehaviour {
 
 	private bool Back = false;
 
-	private float RetrunTime = 0.0f;
+	private float ReturnTime = 0.0f;
 
 	public bool Right = false;
 	public float Speed;
@@ -43,8 +43,8 @@ public class Jet : MonoBehaviour {
 
 		GetComponent<AudioSource> ().Play ();
 
-		// This scales the jet itself to 0.1, the same scale each return leg restores.
-		GetComponent<AudioSource>().transform.localScale = new Vector3 (0.1f, 0.1f, 0.1f);
+		// The jet starts at scale 0.1, the same scale each return leg restores.
+		transform.localScale = new Vector3 (0.1f, 0.1f, 0.1f);
 		
 		GetComponent<AudioSource> ().volume = GameObject.FindGameObjectWithTag ("SoundManager").GetComponent<SoundManager>().m_SoundVolume;
 	}
@@ -52,8 +52,8 @@ public class Jet : MonoBehaviour {
 	// Update is called once per frame
 	void FixedUpdate () {
 
-		// While RetrunTime is positive the jet idles off-screen at the start side.
-		if (RetrunTime <= 0.0f) {
+		// While ReturnTime is positive the jet idles off-screen at the start side.
+		if (ReturnTime <= 0.0f) {
 			if (Back) {
 				
 				cloud.enabled = false;
@@ -81,7 +81,7 @@ public class Jet : MonoBehaviour {
 				// leg.
 				if (this.transform.position.x == -PosB) {
 					
-					RetrunTime = Random.Range(1.0f, 3.0f);
+					ReturnTime = Random.Range(1.0f, 3.0f);
 
 					Back = false;
 
@@ -130,7 +130,7 @@ public class Jet : MonoBehaviour {
 				}
 			}
 		} else {
-			RetrunTime -= Time.fixedDeltaTime;
+			ReturnTime -= Time.fixedDeltaTime;
 		}
 
 	}
