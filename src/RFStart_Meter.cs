@@ -5,7 +5,7 @@ public class RFStart_Meter : MonoBehaviour {
 
 	public bool rising = false;
 	private float Height;
-	private int Coast;
+	private int Cost;
 	private Transform Coin;
 	private Transform Meter;
 	private Transform Gold;
@@ -25,22 +25,21 @@ public class RFStart_Meter : MonoBehaviour {
 					GetComponent<Image>().enabled = false;
 					GetComponent<Button>().enabled = false;
 				}
-				float Height = PlayerPrefs.GetInt("Best_UP");
-				if(Height > 8000){
-					Height = 8000;
+				float best = PlayerPrefs.GetInt("Best_UP");
+				if(best > 8000){
+					best = 8000;
 				}
-				// The head start is half the best, rounded down to whole thousands and capped at
+				// The head start is 500 m for each whole thousand of the best, which is capped at
 				// 8000. A best of 3700 gives 1500 m, costing floor(1500/60) = 25 coins.
-				float Height2 = (float)Height/1000;
-				int he = Mathf.FloorToInt(Height2);
-				float he2 = he*500;
-				this.Height = he2;
-				Coast = (int)Mathf.FloorToInt(he2/60);
-				Meter.GetComponent<Text>().text = (he2+"m");
-				Coin.GetComponent<Text>().text = ("x"+Coast);
+				int thousands = Mathf.FloorToInt(best/1000);
+				float start = thousands*500;
+				Height = start;
+				Cost = Mathf.FloorToInt(start/60);
+				Meter.GetComponent<Text>().text = (start+"m");
+				Coin.GetComponent<Text>().text = ("x"+Cost);
 				// The offer removes itself when the player cannot afford it, or when the best is
 				// under 1000 m.
-				if(Coast > PlayerPrefs.GetInt("Gold")){
+				if(Cost > PlayerPrefs.GetInt("Gold")){
 					Destroy(gameObject);
 				}
 			}
@@ -57,20 +56,19 @@ public class RFStart_Meter : MonoBehaviour {
 					GetComponent<Image>().enabled = false;
 					GetComponent<Button>().enabled = false;
 				}
-				float Height = PlayerPrefs.GetInt("Best_DOWN");
-				if(Height < -8000){
-					Height = -8000;
+				float best = PlayerPrefs.GetInt("Best_DOWN");
+				if(best < -8000){
+					best = -8000;
 				}
 				// Falling bests are negative, so the value is negated for the price and display,
 				// and stored back as a negative start height.
-				float Height2 = (float)(-Height)/1000;
-				int he = Mathf.FloorToInt(Height2);
-				float he2 = he*500;
-				this.Height = -he2;
-				Coast = (int)Mathf.FloorToInt(he2/60);
-				Meter.GetComponent<Text>().text = (he2+"m");
-				Coin.GetComponent<Text>().text = ("x"+Coast);
-				if(Coast > PlayerPrefs.GetInt("Gold")){
+				int thousands = Mathf.FloorToInt(-best/1000);
+				float start = thousands*500;
+				Height = -start;
+				Cost = Mathf.FloorToInt(start/60);
+				Meter.GetComponent<Text>().text = (start+"m");
+				Coin.GetComponent<Text>().text = ("x"+Cost);
+				if(Cost > PlayerPrefs.GetInt("Gold")){
 					Destroy(gameObject);
 				}
 			}
@@ -85,7 +83,7 @@ public class RFStart_Meter : MonoBehaviour {
 	public void OnClick(){
 		// Only this button charges coins. The stored start height is later consumed once by
 		// PlayerManager.
-		int gold = PlayerPrefs.GetInt("Gold") - Coast;
+		int gold = PlayerPrefs.GetInt("Gold") - Cost;
 		PlayerPrefs.SetInt("Gold", gold);
 		GameObject.FindGameObjectWithTag("UI_Gold").GetComponent<Text>().text = (gold + "");
 		if(rising){
