@@ -8,12 +8,12 @@ public class FireFighter : MonoBehaviour
 {
 	public GameObject Water;
 	private int count =2;
-	private GameManager PM;
+	private GameManager GM;
 	private Transform MAP;
 	private bool chk;
 	// Use this for initialization
 	void Start () {
-		PM = GameObject.FindGameObjectWithTag("Manager").GetComponent<GameManager>();
+		GM = GameObject.FindGameObjectWithTag("Manager").GetComponent<GameManager>();
 		MAP = GameObject.FindGameObjectWithTag("Map").transform;
 	}
 	
@@ -23,36 +23,36 @@ public class FireFighter : MonoBehaviour
 		// later.
 		if(GetComponent<PlayerManager>().Started && !chk)
 		{
-			count = PM.TapLineCount + 1;
+			count = GM.TapLineCount + 1;
 
 			chk = true;
 		}
 
-		if(PM.TapLineCount >= count)
+		if(GM.TapLineCount >= count)
 		{
 			// The int overload of Random.Range excludes its upper bound, so the last child of the
 			// map is never picked.
 			int r = Random.Range(0,MAP.childCount-1);
-			Transform Tap = MAP.GetChild(r);
+			Transform child = MAP.GetChild(r);
 
-			if(Tap.name.Equals("Tap(Clone)") || Tap.name.Equals("Tap_Static(Clone)") || Tap.name.Equals("Tap_Move(Clone)"))
+			if(child.name.Equals("Tap(Clone)") || child.name.Equals("Tap_Static(Clone)") || child.name.Equals("Tap_Move(Clone)"))
 			{
-				if(PM.Axis == 1)
+				if(GM.Axis == 1)
 				{
 					// Only platforms more than seven lines above the start of the current line get
 					// water; the falling branch mirrors this below zero.
-					if(Tap.position.y > PM.AreaHeight * (PM.TapLineCount-7))
+					if(child.position.y > GM.AreaHeight * (GM.TapLineCount-7))
 					{
 						GameObject item = Instantiate(Water, 
-						                          new Vector3(Tap.position.x,Tap.position.y+1,0), Quaternion.identity) as GameObject;
+						                          new Vector3(child.position.x,child.position.y+1,0), Quaternion.identity) as GameObject;
 						item.transform.rotation = Quaternion.Euler(new Vector3(-90,0,0));
 						item.transform.parent = GameObject.FindGameObjectWithTag("Map").transform;
 					}
 				}else{
-					if(Tap.position.y < -(PM.AreaHeight * (PM.TapLineCount-7)))
+					if(child.position.y < -(GM.AreaHeight * (GM.TapLineCount-7)))
 					{
 						GameObject item = Instantiate(Water, 
-						                          new Vector3(Tap.position.x,Tap.position.y+1,0), Quaternion.identity) as GameObject;
+						                          new Vector3(child.position.x,child.position.y+1,0), Quaternion.identity) as GameObject;
 						item.transform.rotation = Quaternion.Euler(new Vector3(-90,0,0));
 						item.transform.parent = GameObject.FindGameObjectWithTag("Map").transform;
 					}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Hunter : MonoBehaviour {
 
-	private GameManager PM;
+	private GameManager GM;
 
 	private Transform MAP;
 
@@ -15,7 +15,7 @@ public class Hunter : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		PM = GameObject.FindGameObjectWithTag ("Manager").GetComponent<GameManager> ();
+		GM = GameObject.FindGameObjectWithTag ("Manager").GetComponent<GameManager> ();
 		MAP = GameObject.FindGameObjectWithTag ("Map").transform;
 
 	}
@@ -26,14 +26,14 @@ public class Hunter : MonoBehaviour {
 		// Once the run has started, the first chest attempt is set for one tap line later, and
 		// this happens only once.
 		if (GetComponent<PlayerManager> ().Started && !chk) {
-			count = PM.TapLineCount+1;
+			count = GM.TapLineCount+1;
 
 			chk = true;
 		}
 
 		// There is at most one attempt per new tap line. The count advances even when the picked
 		// child is not a platform or is too far back.
-		if (PM.TapLineCount >= count) {
+		if (GM.TapLineCount >= count) {
 			
 			int num = Random.Range (0, MAP.childCount);
 
@@ -42,10 +42,10 @@ public class Hunter : MonoBehaviour {
 			// Instantiate appends "(Clone)", so only spawned tap platforms match these names.
 			if (child.name.Equals ("Tap(Clone)") || child.name.Equals ("Tap_Static(Clone)") || child.name.Equals ("Tap_Move(Clone)")) {
 				
-				if (PM.Axis == 1) {
+				if (GM.Axis == 1) {
 					// Only platforms above the height of seven lines back qualify. For example,
 					// AreaHeight 2 and TapLineCount 10 require y > 6.
-					if (child.position.y > PM.AreaHeight * (PM.TapLineCount - 7)) {
+					if (child.position.y > GM.AreaHeight * (GM.TapLineCount - 7)) {
 						float x = child.position.x;
 						float y = child.position.y + 1.0f;
 						float z = 0.0f;
@@ -59,7 +59,7 @@ public class Hunter : MonoBehaviour {
 				} else {
 					// This is the mirror check for a downward map: the platform must lie above the
 					// negated bound.
-					if (child.position.y < -(PM.AreaHeight * (PM.TapLineCount - 7))) {
+					if (child.position.y < -(GM.AreaHeight * (GM.TapLineCount - 7))) {
 						float x = child.position.x;
 						float y = child.position.y + 1.0f;
 						float z = 0.0f;
