@@ -13,7 +13,7 @@ public class Ai_Cop : MonoBehaviour {
 	private float MaxSpeed = 5;
 
 	void Start () {
-		rb = (Rigidbody)GetComponent<Rigidbody>();
+		rb = GetComponent<Rigidbody>();
 		animator = GetComponent<Animator>();
 
 

@@ -11,7 +11,7 @@ public class BouncyBall : MonoBehaviour {
 
 	void Start () {
 		animator = transform.GetComponent<Animator>();
-		rb = (Rigidbody)GetComponent<Rigidbody>();
+		rb = GetComponent<Rigidbody>();
 	}
 	
 	// Update is called once per frame

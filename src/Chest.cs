@@ -30,7 +30,7 @@ public class Chest : MonoBehaviour {
 				// 11 three coins.
 				int random = Random.Range(0,12);
 				if (random <= 3) {
-					GameObject coin = Instantiate(Coin,new Vector3(transform.position.x,transform.position.y+0.5f,transform.position.z),Quaternion.identity) as GameObject;
+					Instantiate(Coin,new Vector3(transform.position.x,transform.position.y+0.5f,transform.position.z),Quaternion.identity);
 				} else if (random <= 8) {
 					GameObject g = Instantiate(Grenade,new Vector3(transform.position.x,transform.position.y+0.5f,transform.position.z),Quaternion.identity) as GameObject;
 					g.GetComponent<grenade_main>().time = Random.Range(0.5f,1.5f);

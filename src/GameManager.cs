@@ -55,7 +55,7 @@ public class GameManager : MonoBehaviour {
 			for(int i=0;i<AreaHeight * AreaTileCount;i++)
 			{
 				float x = Random.Range(-AreaWidth, AreaWidth);
-				float y = Random.Range((float)(line-1) *AreaHeight,(float)(line *AreaHeight)) * Axis;
+				float y = Random.Range((float)(line-1) *AreaHeight,line *AreaHeight) * Axis;
 				float z = Random.Range(-AreaFar, AreaFar);
 				
 				// Only the second platform of an even line gets a coin, half a unit above it.
@@ -158,7 +158,6 @@ public class GameManager : MonoBehaviour {
 		float st = 20f / totalca;
 		float sp = -20 +st;
 		
-		float w = 350;
 		// Sliders keep a larger minimum scale than ordinary platforms, 0.25 against 0.15.
 		if(tsv < 0.25f)
 		{

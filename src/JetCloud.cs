@@ -16,7 +16,7 @@ public class JetCloud : MonoBehaviour {
 
 		// A puff spawns every second physics step, only while Jet keeps this component enabled.
 		if (count % 2 == 0) {
-			GameObject instance = Instantiate (cloud, transform.position, Quaternion.Euler(0, 0, Random.Range (-50.0f, 50.0f))) as GameObject;
+			Instantiate (cloud, transform.position, Quaternion.Euler(0, 0, Random.Range (-50.0f, 50.0f)));
 		}
 		count++;
 	}

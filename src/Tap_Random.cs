@@ -66,8 +66,7 @@ public class Tap_Random : MonoBehaviour {
                 {
                     tap_slide.Right = true;
                 }
-                float SSSS = Random.Range(0.5f, 1.5f);
-                tap_slide.Speed = SSSS;
+                tap_slide.Speed = Random.Range(0.5f, 1.5f);
             }
             else
             {

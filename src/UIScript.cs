@@ -36,7 +36,6 @@ public class UIScript : MonoBehaviour {
 		Joysticks = GameObject.FindGameObjectWithTag ("GameController");
 		Height = GameObject.FindGameObjectWithTag ("UI_Height");
 
-		float JoystickSize = PlayerPrefs.GetFloat ("JoystickSize");
 		Joysticks.SetActive (false);
 		Height.SetActive (false);
 

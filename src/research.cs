@@ -19,8 +19,8 @@ public class research : MonoBehaviour {
 
 		time -= Time.deltaTime;
 		if (time <= 0) {
-			GameObject e = Instantiate(eff, transform.position, Quaternion.identity)as GameObject;
-			GameObject p = Instantiate(Potion, transform.position, Quaternion.identity)as GameObject;
+			Instantiate(eff, transform.position, Quaternion.identity);
+			Instantiate(Potion, transform.position, Quaternion.identity);
 			Destroy (gameObject);	
 			
 				}
