@@ -43,47 +43,47 @@ public class Shop : MonoBehaviour {
             }
         }
 
-        string[] Temp = PlayerPrefs.GetString("Char").Split(':');
+        string[] Chars = PlayerPrefs.GetString("Char").Split(':');
 
         // Each draw costs 100 gold, and the stored total and the label are updated together.
-        int Temp2 = PlayerPrefs.GetInt("Gold") - 100;
-        PlayerPrefs.SetInt("Gold", Temp2 );
-        GameObject.FindGameObjectWithTag("UI_Gold").GetComponent<UnityEngine.UI.Text>().text = Temp2 + "";
+        int Gold = PlayerPrefs.GetInt("Gold") - 100;
+        PlayerPrefs.SetInt("Gold", Gold );
+        GameObject.FindGameObjectWithTag("UI_Gold").GetComponent<UnityEngine.UI.Text>().text = Gold + "";
 
         // Any entry in the colon-separated list can be drawn, including ones already owned.
-        string Check = Temp[Random.Range(0, Temp.Length)];
+        string Drawn = Chars[Random.Range(0, Chars.Length)];
 
         // A repeat draw shows the TryAgain popup but still switches to that character.
-        if (PlayerPrefs.GetString("MyCharacter").Contains(Check))
+        if (PlayerPrefs.GetString("MyCharacter").Contains(Drawn))
         {
 
-            GameObject New1 = Instantiate(Resources.Load("TryAgain"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-            New1.transform.parent = GameObject.FindGameObjectWithTag("UI_Popup").transform;
-            New1.transform.localScale = new Vector3(1, 1, 1);
-            New1.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0, 0);
+            GameObject TryAgain = Instantiate(Resources.Load("TryAgain"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+            TryAgain.transform.parent = GameObject.FindGameObjectWithTag("UI_Popup").transform;
+            TryAgain.transform.localScale = new Vector3(1, 1, 1);
+            TryAgain.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0, 0);
         }
         else
         {
             // Owned characters are kept as one colon-joined string.
-            PlayerPrefs.SetString("MyCharacter", PlayerPrefs.GetString("MyCharacter") + ":" + Check);
+            PlayerPrefs.SetString("MyCharacter", PlayerPrefs.GetString("MyCharacter") + ":" + Drawn);
         }
 
         //Add
-        PlayerPrefs.SetString("Player", Check);
+        PlayerPrefs.SetString("Player", Drawn);
 
         Destroy(GameObject.FindGameObjectWithTag("Player"));
 
-        GameObject Temp_P = Instantiate(Resources.Load(Check), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Temp_P.transform.position = new Vector3(0, 0, 0);
+        GameObject NewPlayer = Instantiate(Resources.Load(Drawn), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        NewPlayer.transform.position = new Vector3(0, 0, 0);
         
         // PaperMan is turned to 90 degrees and every other character to 180.
-        if (Temp_P.GetComponent<PlayerManager>().Name.Equals("PaperMan"))
+        if (NewPlayer.GetComponent<PlayerManager>().Name.Equals("PaperMan"))
         {
-            Temp_P.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
+            NewPlayer.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
         }
         else
         {
-            Temp_P.transform.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
+            NewPlayer.transform.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
         }
 
         // The height label is looked up again only when Start did not find it, and then its first
@@ -94,15 +94,15 @@ public class Shop : MonoBehaviour {
             Destroy(GH.transform.GetChild(0).gameObject);
         }
         GH.SetActive(true);
-        GH.GetComponent<UnityEngine.UI.Text>().text = Temp_P.transform.GetComponent<PlayerManager>().Name;
+        GH.GetComponent<UnityEngine.UI.Text>().text = NewPlayer.transform.GetComponent<PlayerManager>().Name;
 
-        GameObject Temp3 = Instantiate(Eff, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        Instantiate(Eff, new Vector3(0, 0, 0), Quaternion.identity);
 
         Camera.main.transform.position = new Vector3(0, 0.5f, -1);
 
-        GameObject Temp4 = Instantiate(Resources.Load("PickEnd"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Temp4.transform.parent = GameObject.FindGameObjectWithTag("UI_Popup").transform;
-        Temp4.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0, 0);
+        GameObject PickEndPopup = Instantiate(Resources.Load("PickEnd"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        PickEndPopup.transform.parent = GameObject.FindGameObjectWithTag("UI_Popup").transform;
+        PickEndPopup.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0, 0);
     }
 
 	// Update is called once per frame
