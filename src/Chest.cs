@@ -12,7 +12,7 @@ public class Chest : MonoBehaviour {
 	public GameObject Grenade;
 
 	float time = 0.4f;
-	float time2 = 2.0f;
+	float lifetime = 2.0f;
 	// Use this for initialization
 	void Start () {
 		GetComponent<AudioSource>().volume = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>().m_SoundVolume;
@@ -22,7 +22,7 @@ public class Chest : MonoBehaviour {
 	void Update () {
 		if (open) {
 			time -=Time.deltaTime;
-			time2 -= Time.deltaTime;
+			lifetime -= Time.deltaTime;
 			if (time <= 0) {
 				// Setting time to 10 makes the drop happen once, because the chest is gone at 2 s.
 				time = 10;
@@ -45,7 +45,7 @@ public class Chest : MonoBehaviour {
 					Instantiate(Coin,new Vector3(transform.position.x,transform.position.y+1f,transform.position.z),Quaternion.identity);
 				}
 			}
-			if (time2 <= 0) {
+			if (lifetime <= 0) {
 				Destroy(gameObject);
 			}
 		}

@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class GiftBox : MonoBehaviour {
 
-	private float time = 0.05f;
-	private float time2 = 0.65f;
-	private float time3 = 0.65f;
-	private bool t;
+	private float fliptime = 0.05f;
+	private float shaketime = 0.65f;
+	private float waittime = 0.65f;
+	private bool right;
 	public GameObject broken;
 
 	public GameObject eff;
@@ -28,19 +28,19 @@ public class GiftBox : MonoBehaviour {
 		if(start)
 		{
 			// A 0.65 second pause after landing before the shake begins.
-			time3 -= Time.deltaTime;
-			if(time3 <=0)
+			waittime -= Time.deltaTime;
+			if(waittime <=0)
 			{
 				if(!beginsound)
 				{
 					GetComponent<AudioSource>().PlayOneShot(begin);
 					beginsound = true;
 				}
-				time -= Time.deltaTime;
-				time2 -= Time.deltaTime;
+				fliptime -= Time.deltaTime;
+				shaketime -= Time.deltaTime;
 				// The shake lasts 0.65 seconds; then the broken model and effect replace the box
 				// and the camera is reset.
-				if(time2 <=0)
+				if(shaketime <=0)
 				{
 					GameObject item = Instantiate(broken, 
 					                              new Vector3(0,0,0), Quaternion.identity) as GameObject;
@@ -58,18 +58,18 @@ public class GiftBox : MonoBehaviour {
 				}
 				
 				// Flips the shake direction every 0.05 seconds.
-				if(time <= 0)
+				if(fliptime <= 0)
 				{
-					time = 0.05f;
-					if(t)
+					fliptime = 0.05f;
+					if(right)
 					{
-						t= false;
+						right= false;
 					}else{
-						t = true;
+						right = true;
 					}
 				}
 				
-				if(t)
+				if(right)
 				{
 					transform.position = new Vector3(transform.position.x + Time.deltaTime, transform.position.y, transform.position.z);
 				}else{

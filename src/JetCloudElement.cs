@@ -3,13 +3,13 @@ using UnityEngine;
 public class JetCloudElement : MonoBehaviour {
 
 	private float time = 0.1f;
-	private float time2 = 5.0f;
+	private float lifetime = 5.0f;
 
 	/// <summary>
 	/// Alpha drops by 4 every 0.1 s. After the 5 s lifetime, about 50 steps, it is near 55, so the
 	/// byte does not wrap below zero in that time.
 	/// </summary>
-	private byte count = 255;
+	private byte alpha = 255;
 
 	// Use this for initialization
 	void Start () {
@@ -33,21 +33,21 @@ public class JetCloudElement : MonoBehaviour {
 
 		time -= Time.deltaTime;
 
-		time2 -= Time.deltaTime;
+		lifetime -= Time.deltaTime;
 
 		if (time <= 0) {
 			time = 0.1f;
-			count -= 4;
+			alpha -= 4;
 
 			// The puff shrinks 1.5% per step but never goes below 0.35.
 			if (transform.localScale.x > 0.35f) {
 				transform.localScale *= 0.985f;
 			}
 
-			GetComponent<Renderer> ().material.SetColor("_Color", new Color32(255, 255, 255, count));
+			GetComponent<Renderer> ().material.SetColor("_Color", new Color32(255, 255, 255, alpha));
 		}
 
-		if (time2 <= 0) {
+		if (lifetime <= 0) {
 			Destroy(this.gameObject);
 		}
 	}

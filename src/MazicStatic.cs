@@ -16,25 +16,25 @@ public class MazicStatic : MonoBehaviour {
 
 		if (time <= 0) {
 
-			GameObject ob = null;
+			GameObject prefab = null;
 
 			// Range(0, 10) gives 0 to 9, so three in ten become Tap_Move.
 			if (Random.Range (0, 10) <= 2) {
-				ob = Resources.Load("Tap_Move") as GameObject;
+				prefab = Resources.Load("Tap_Move") as GameObject;
 			} else {
-				ob = Resources.Load("Tap_Static") as GameObject;
+				prefab = Resources.Load("Tap_Static") as GameObject;
 			}
 			
 			// The z position is flattened to 0. The clone name ends in "(Clone)", which Hunter
 			// matches.
-			GameObject instance1 = Instantiate(ob, new Vector3(this.transform.position.x, 
+			GameObject platform = Instantiate(prefab, new Vector3(this.transform.position.x, 
 			                                                   this.transform.position.y, 0), Quaternion.identity) as GameObject;
 
-			instance1.transform.localScale = new Vector3(0.5f, 0.2f, 0.2f);
+			platform.transform.localScale = new Vector3(0.5f, 0.2f, 0.2f);
 
 			// The platform stays unparented when no Map exists.
 			if(GameObject.FindGameObjectWithTag ("Map") != null){
-				instance1.transform.parent = GameObject.FindGameObjectWithTag ("Map").transform;
+				platform.transform.parent = GameObject.FindGameObjectWithTag ("Map").transform;
 			}
 
 			// This object lives 0.2 s and is then replaced by the platform.

@@ -15,13 +15,13 @@ public class Santa : MonoBehaviour {
 
         if (!Application.loadedLevelName.Equals("Character"))
         {
-            GameObject temp = Instantiate(Snow, transform.position, Quaternion.identity) as GameObject;
+            GameObject snow = Instantiate(Snow, transform.position, Quaternion.identity) as GameObject;
             // The snow is parented to the camera so it keeps falling in view as the camera climbs.
-            temp.transform.parent = Camera.main.transform;
+            snow.transform.parent = Camera.main.transform;
 
-            temp.transform.localPosition = new Vector3(0, 7, 5);
-            temp.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
-            temp.transform.rotation = Quaternion.Euler(new Vector3(90, 0, 0));
+            snow.transform.localPosition = new Vector3(0, 7, 5);
+            snow.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
+            snow.transform.rotation = Quaternion.Euler(new Vector3(90, 0, 0));
 
             GameObject.FindGameObjectWithTag("SoundManager").GetComponent<AudioSource>().clip = Carol;
             GameObject.FindGameObjectWithTag("SoundManager").GetComponent<AudioSource>().Play();

@@ -7,14 +7,14 @@ public class SliderSize : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        float Temp = PlayerPrefs.GetFloat("JoystickSize");
+        float Size = PlayerPrefs.GetFloat("JoystickSize");
 
         // A saved 0 is treated as unset and replaced with the midpoint 0.5.
-        if (Temp == 0)
+        if (Size == 0)
         {
-            Temp = 0.5f;
+            Size = 0.5f;
         }
-        GetComponent<UnityEngine.UI.Slider>().value = Temp;
+        GetComponent<UnityEngine.UI.Slider>().value = Size;
     }
 
     public void SetSize(float m)

@@ -9,12 +9,12 @@ public class Snowman : MonoBehaviour {
         // As with Santa, the weather effects run only outside the "Character" scene.
         if (!Application.loadedLevelName.Equals("Character"))
         {
-            GameObject temp = Instantiate(Snow, transform.position, Quaternion.identity) as GameObject;
-            temp.transform.parent = Camera.main.transform;
+            GameObject snow = Instantiate(Snow, transform.position, Quaternion.identity) as GameObject;
+            snow.transform.parent = Camera.main.transform;
 
-            temp.transform.localPosition = new Vector3(0, 7, 5);
-            temp.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
-            temp.transform.rotation = Quaternion.Euler(new Vector3(90, 0, 0));
+            snow.transform.localPosition = new Vector3(0, 7, 5);
+            snow.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
+            snow.transform.rotation = Quaternion.Euler(new Vector3(90, 0, 0));
 
             // Music pitch rises to 1.1 and the sky and clouds are greyed to 180. Shop.PickShop
             // puts all of these back to their defaults.

@@ -28,10 +28,10 @@ public class Soldier : MonoBehaviour {
                 time = Random.Range(3f, 7f);
                 // The grenade spawns slightly ahead in the facing direction, 0.5 units up and at z
                 // 0.
-                GameObject temp = Instantiate(granede, new Vector3(transform.position.x + (transform.forward.x / 5), transform.position.y + 0.5f, 0), Quaternion.identity) as GameObject;
-                temp.transform.parent = GameObject.FindGameObjectWithTag("Map").transform;
+                GameObject thrown = Instantiate(granede, new Vector3(transform.position.x + (transform.forward.x / 5), transform.position.y + 0.5f, 0), Quaternion.identity) as GameObject;
+                thrown.transform.parent = GameObject.FindGameObjectWithTag("Map").transform;
                 // VelocityChange sets the launch speed whatever the grenade's mass.
-                temp.GetComponent<Rigidbody>().AddForce(new Vector3(transform.forward.x * Random.Range(1f, 3f), Random.Range(2f, 4f), 0), ForceMode.VelocityChange);
+                thrown.GetComponent<Rigidbody>().AddForce(new Vector3(transform.forward.x * Random.Range(1f, 3f), Random.Range(2f, 4f), 0), ForceMode.VelocityChange);
             }
         }
 	}

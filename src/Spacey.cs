@@ -49,12 +49,12 @@ public class Spacey : MonoBehaviour {
 
                 // Each pan spawns within ±1.5 units in x and from -1 to +0.2 units in y around
                 // this object.
-                float A = transform.position.x + Random.Range(-1.5f, 1.5f);
-                float B = transform.position.y + Random.Range(-1f, 0.2f);
+                float x = transform.position.x + Random.Range(-1.5f, 1.5f);
+                float y = transform.position.y + Random.Range(-1f, 0.2f);
 
-                GameObject temp = Instantiate(pan, new Vector3(A, B, 0), Quaternion.identity) as GameObject;
-                temp.transform.rotation = Quaternion.Euler(new Vector3(-90, 0, 0));
-                temp.transform.parent = GameObject.FindGameObjectWithTag("Map").transform;
+                GameObject newPan = Instantiate(pan, new Vector3(x, y, 0), Quaternion.identity) as GameObject;
+                newPan.transform.rotation = Quaternion.Euler(new Vector3(-90, 0, 0));
+                newPan.transform.parent = GameObject.FindGameObjectWithTag("Map").transform;
             }
         }
 	}

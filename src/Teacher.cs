@@ -11,7 +11,7 @@ public class Teacher : MonoBehaviour {
 	public GameObject Aura;
 	public GameObject Virus;
 
-	private float re;
+	private float researchtime;
 
 	private bool Game;
 
@@ -26,19 +26,19 @@ public class Teacher : MonoBehaviour {
 	void Start () {
 		// Research only spawns in the scene named "Main", not in the tutorial.
 		Game = Application.loadedLevelName.Equals("Main");
-		re = Random.Range(4f, 6f);
+		researchtime = Random.Range(4f, 6f);
 	}
 
 	// Update is called once per frame
 	void Update () {
 		if(Game){
-			re -= Time.deltaTime;
-			if(re <= 0f){
+			researchtime -= Time.deltaTime;
+			if(researchtime <= 0f){
 				// The spawn height scales with the player's size: at scale 0.3 the spawn is 0.75
 				// above the player, at 0.15 it is 0.375.
 				GameObject obj  = Instantiate(research, new Vector3(transform.position.x, transform.position.y+ transform.localScale.y * 2.5f, transform.position.z), Quaternion.identity) as GameObject;
 				obj.transform.parent = transform;
-				re = Random.Range(4f, 6f);
+				researchtime = Random.Range(4f, 6f);
 			}
 
 		}
