@@ -35,10 +35,9 @@ public static class Program
                 else if (target.GetComponent<Button>() != null && !target.GetComponent<Button>().enabled)
                     Console.Error.WriteLine("the button at " + words[1] + " is off");
                 else target.SendMessage(words[2], words.Length < 4 ? null
-                    : float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : words[3]);
+                    : Number(words[3], out var f) ? f : words[3]);
                 break;
-            case "place" when words.Length == 4 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var x)
-                && float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out var y):
+            case "place" when words.Length == 4 && Number(words[2], out var x) && Number(words[3], out var y):
                 var prefab = Resources.Load(words[1]);
                 if (prefab == null) Console.Error.WriteLine("no prefab in Resources named " + words[1]);
                 else UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
@@ -54,6 +53,8 @@ public static class Program
                 break;
         }
     }
+
+    static bool Number(string word, out float value) => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
